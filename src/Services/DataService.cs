@@ -50,6 +50,8 @@ namespace ValsaVik.Pretension.Calculator.Services
         {
             var txtStream = new StreamReader (ReadTextFromResourceFile ("BeltPitch.csv"));
             var csv = new CsvReader (txtStream);
+            // BeltPitch.csv is comma separated whatever the current culture's list separator.
+            csv.Configuration.Delimiter = ",";
             // ToList reads every record into memory before returning.
             return csv.GetRecords<BeltPitch> ().ToList ();
         }
