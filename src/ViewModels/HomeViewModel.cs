@@ -12,6 +12,7 @@ namespace ValsaVik.Pretension.Calculator.ViewModels
     {
         #region Fields
 
+        // None until the constructor chooses one, so that choosing the first language applies it.
         private int _selectedLanguageIndex = -1;
 
         #endregion
