@@ -9,10 +9,6 @@ namespace XFGloss
     {
         public static readonly BindableProperty BackgroundGradientProperty =
             BindableProperty.CreateAttached("BackgroundGradient", typeof(Gradient), typeof(ContentPage), null);
-
-        public static Gradient GetBackgroundGradient(BindableObject bindable) => (Gradient)bindable.GetValue(BackgroundGradientProperty);
-
-        public static void SetBackgroundGradient(BindableObject bindable, Gradient value) => bindable.SetValue(BackgroundGradientProperty, value);
     }
 
     [ContentProperty(nameof(GradientSteps))]
