@@ -38,6 +38,9 @@ namespace ValsaVik.Pretension.Calculator.Tests
             page.FindByName<Entry>("tensionEntry").Text = "480";
 
             Assert.Equal("100", page.FindByName<Entry>("frequencyEntry").Text);
+
+            page.FindByName<Entry>("freeSpanEntry").Text = "";
+            Assert.Null(page.FindByName<Entry>("frequencyEntry").Text);
         }
 
         [Fact]
@@ -60,6 +63,8 @@ namespace ValsaVik.Pretension.Calculator.Tests
         public void NoResultShowsBeforeAPitchIsChosenOrWithTheWidthEmpty()
         {
             var page = TestApp.Tap(TestApp.Start(), "checkButton");
+            Enter(page, pitch: 0, width: "20", span: "0.5");
+            page.FindByName<Entry>("frequencyEntry").Text = "100";
 
             Enter(page, pitch: 0, width: "", span: "0.5");
             page.FindByName<Entry>("frequencyEntry").Text = "100";

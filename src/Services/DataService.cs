@@ -26,7 +26,10 @@ namespace ValsaVik.Pretension.Calculator.Services
 
         public string ReadTextFromStream(string filename)
         {
-            return new StreamReader(ReadTextFromResourceFile(filename)).ReadToEnd();
+            using (var reader = new StreamReader(ReadTextFromResourceFile(filename)))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         private static DataService _instance;
@@ -48,12 +51,14 @@ namespace ValsaVik.Pretension.Calculator.Services
 
         public IList<BeltPitch> LoadBeltPitches ()
         {
-            var txtStream = new StreamReader (ReadTextFromResourceFile ("BeltPitch.csv"));
-            var csv = new CsvReader (txtStream);
-            // BeltPitch.csv is comma separated whatever the current culture's list separator.
-            csv.Configuration.Delimiter = ",";
-            // ToList reads every record into memory before returning.
-            return csv.GetRecords<BeltPitch> ().ToList ();
+            using (var txtStream = new StreamReader (ReadTextFromResourceFile ("BeltPitch.csv")))
+            using (var csv = new CsvReader (txtStream))
+            {
+                // BeltPitch.csv is comma separated whatever the current culture's list separator.
+                csv.Configuration.Delimiter = ",";
+                // ToList reads every record into memory before the reader is disposed.
+                return csv.GetRecords<BeltPitch> ().ToList ();
+            }
         }
     }
 }

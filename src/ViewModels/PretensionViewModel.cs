@@ -198,7 +198,7 @@ namespace ValsaVik.Pretension.Calculator.ViewModels
         #region Methods
 
         /// <summary>
-        /// Any input that is not ready makes this throw, and the catch leaves the result as it was.
+        /// Any input that is not ready makes this throw, and the catch clears the result.
         /// That includes no belt pitch chosen (index -1), an empty width or span, or a cord index
         /// other than 0 or 1. So nothing appears until every input is filled in.
         /// </summary>
@@ -233,6 +233,14 @@ namespace ValsaVik.Pretension.Calculator.ViewModels
             }
             catch (Exception)
             {
+                if (IsCheck)
+                {
+                    Tension = null;
+                }
+                else
+                {
+                    Frequency = null;
+                }
             }
         }
 
