@@ -67,7 +67,6 @@ namespace ValsaVik.Pretension.Calculator.Tests
             page.FindByName<Entry>("frequencyEntry").Text = "100";
 
             Enter(page, pitch: 0, width: "", span: "0.5");
-            page.FindByName<Entry>("frequencyEntry").Text = "100";
             Assert.Null(page.FindByName<Entry>("tensionEntry").Text);
 
             Enter(page, pitch: -1, width: "20", span: "0.5");

@@ -56,7 +56,7 @@ namespace ValsaVik.Pretension.Calculator.Services
             {
                 // BeltPitch.csv is comma separated whatever the current culture's list separator.
                 csv.Configuration.Delimiter = ",";
-                // ToList reads every record into memory before the reader is disposed.
+                // ToList reads every record into memory before returning.
                 return csv.GetRecords<BeltPitch> ().ToList ();
             }
         }
