@@ -14,7 +14,7 @@ namespace ValsaVik.Pretension.Calculator.Services
         public string AssemblyName => _assemblyName ?? (
                 _assemblyName = typeof(App).GetTypeInfo().Assembly.GetName().Name);
 
-        public Stream ReadTextFromResourceFile(string filename)
+        public Stream OpenResourceFile(string filename)
         {
             var typeInfo = typeof(App).GetTypeInfo();
             var assembly = typeInfo.Assembly;
@@ -24,9 +24,9 @@ namespace ValsaVik.Pretension.Calculator.Services
                       string.Format("{0}.Data.{1}", AssemblyName, filename));
         }
 
-        public string ReadTextFromStream(string filename)
+        public string ReadTextFromResourceFile(string filename)
         {
-            using (var reader = new StreamReader(ReadTextFromResourceFile(filename)))
+            using (var reader = new StreamReader(OpenResourceFile(filename)))
             {
                 return reader.ReadToEnd();
             }
@@ -46,12 +46,12 @@ namespace ValsaVik.Pretension.Calculator.Services
 
         public PretensionOptions LoadOptions ()
         {
-            return JsonConvert.DeserializeObject<PretensionOptions> (ReadTextFromStream("PretensionOptions.json"));
+            return JsonConvert.DeserializeObject<PretensionOptions> (ReadTextFromResourceFile("PretensionOptions.json"));
         }
 
         public IList<BeltPitch> LoadBeltPitches ()
         {
-            using (var txtStream = new StreamReader (ReadTextFromResourceFile ("BeltPitch.csv")))
+            using (var txtStream = new StreamReader (OpenResourceFile ("BeltPitch.csv")))
             using (var csv = new CsvReader (txtStream))
             {
                 // BeltPitch.csv is comma separated whatever the current culture's list separator.
